@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class CameraFollow : MonoBehaviour {
+
+	public GameObject target;
+	Transform _t; 
+	public float floatCamera = 5.0f;
+
+	void Awake () {
+
+	}
+
+	void Start()
+	{
+		_t = target.transform;
+
+	}
+
+	void Update () {
+
+		// Copies the target's x and y but keeps the camera's own z depth.
+		GetComponent<Camera>().transform.position  =new Vector3(_t.position.x,_t.position.y,GetComponent<Camera>().transform.position.z);
+	
+
+	}
+}

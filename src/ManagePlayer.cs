@@ -122,6 +122,10 @@ private bool moveMeRight;
 		}
 
 
+	if(hInput != 0){
+		Move (hInput);
+	}
+
 	//mobile
 	if(moveMeRight){
 		// Button movement runs after the keyboard Move, so its velocity wins this frame. If both

@@ -32,6 +32,8 @@ public class MapCameraFollow : MonoBehaviour
 		// Update is called once per frame
 		void Update () 	
 		{
+			if (GlobalData.bSetMapBackgroundImage)
+				SetBackgroundImagePosition ();
 
 
 

@@ -75,7 +75,7 @@ platform.transform.Translate (0,0, start.transform.position.z);
 				}
 
 		if (verti_movement) {
-			platform.transform.Translate (Vector2.up * movingSpeedx * Time.deltaTime * (float)myYdirection);	
+			platform.transform.Translate (Vector2.up * movingSpeedy * Time.deltaTime * (float)myYdirection);	
 		}
 
 	

@@ -152,7 +152,9 @@ public class UIManager : MonoBehaviour {
 	}
 
 	public void ShowAds(){
-		
+		if (interstitial.IsLoaded()) {
+			interstitial.Show ();
+		}
 	}
 
 	public void GoToNextLevel(){

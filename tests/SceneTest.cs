@@ -13,11 +13,13 @@ using Xunit;
 public abstract class SceneTest
 {
     readonly StringWriter output = new StringWriter();
+    protected readonly string prefsFile = Path.Combine(Path.GetTempPath(), "platformer-test-prefs");
 
     protected SceneTest()
     {
         Engine.Reset();
-        PlayerPrefs.UseFile(Path.GetTempFileName());
+        File.Delete(prefsFile);
+        PlayerPrefs.UseFile(prefsFile);
         Console.SetOut(output);
         UIManager.myRings = UIManager.myFireBalls = UIManager.myLifes = 0;
         UIManager.bPlayerIsDead = UIManager.bFinishedLevel = UIManager.bFoundKey = false;

@@ -78,7 +78,7 @@ public class GlobalData2 : MonoBehaviour
 
 		public static void setLevelAsPassed_stage2(int levelnumber)
 		{
-				PlayerPrefs.SetInt( levelnumber.ToString(), 1);
+				PlayerPrefs.SetInt( levelnumber.ToString() + "_stage2", 1);
 		}
 
 
@@ -113,8 +113,8 @@ public class GlobalData2 : MonoBehaviour
 		public static int getLastPassedLevel_stage2(){
 				Debug.Log ("lastpassedlevel_stage2: " + PlayerPrefs.GetString ("lastpassedlevel_stage2"));
 				if (PlayerPrefs.GetString ("lastpassedlevel_stage2").Equals (string.Empty)) {
-						// With no progress saved, this marks key "0" as passed and reports 0. The
-						// key is the bare level number string.
+						// With no progress saved, this marks key "0_stage2" as passed and reports 0.
+						// The key is the level number followed by "_stage2".
 						setLevelAsPassed_stage2 (0);
 						return 0;
 				} else

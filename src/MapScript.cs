@@ -140,8 +140,8 @@ public class MapScript : MonoBehaviour {
 				string gotolevel = "gamelevel" + sr;
 				print ("Clicked on Level: " + gotolevel);
 				int selectedLevel = int.Parse (sr);
-				// A level may be entered when its number is at most the first locked level.
-				if (selectedLevel <= GlobalData.firstLockedLevel) { //check if clicked level is locked
+				// A level may be entered when its number is below the first locked level.
+				if (selectedLevel < GlobalData.firstLockedLevel) { //check if clicked level is locked
 						GlobalData.curLevel = selectedLevel;//define current level
 						GlobalData.savePrefs ();
 						Application.LoadLevel (gotolevel);

@@ -150,8 +150,8 @@ public class MapScript2 : MonoBehaviour {
 				string gotolevel = "gamelevel" + sr;
 				print ("Clicked on Level: " + gotolevel);
 				int selectedLevel = int.Parse (sr)-15;
-				// A level may be entered when its stage number is at most the first locked level.
-				if (selectedLevel <= GlobalData2.firstLockedLevel_stage2) { //check if clicked level is locked
+				// A level may be entered when its stage number is below the first locked level.
+				if (selectedLevel < GlobalData2.firstLockedLevel_stage2) { //check if clicked level is locked
 						GlobalData2.curLevel_stage2 = selectedLevel;//define current level
 						GlobalData2.savePrefs ();
 						Application.LoadLevel (gotolevel);

@@ -69,6 +69,10 @@ public class UIManager : MonoBehaviour {
 
 	} // void Start ()
 
+	void OnDestroy () {
+		interstitial.Destroy ();
+	}
+
 	private string android_adInterstitialUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 	private string android_adBannerViewUnitId = "YOUR_BANNER_AD_UNIT_ID";
 

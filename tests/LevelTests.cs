@@ -106,6 +106,7 @@ public class LevelTests : SceneTest
         Assert.Equal("testmap2", SceneManager.loadedScene);
         Assert.Equal(4, GlobalData2.getLastPassedLevel_stage2());
         Assert.Equal(5, GlobalData2.gotoLevel_stage2);
+        Assert.Equal("", PlayerPrefs.GetString("4"));
 
         GlobalData2.curLevel_stage2 = 15;
         ui.GoToNextLevel();

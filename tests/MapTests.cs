@@ -68,6 +68,7 @@ public class MapTests : SceneTest
         Engine.Frame();
 
         map.clickedLevel(map.btn_Level[4]);
+        map.clickedLevel(map.btn_Level[1]);
         Assert.Null(SceneManager.loadedScene);
         map.clickedHero();
         Assert.Equal("gamelevel15", SceneManager.loadedScene);
@@ -87,6 +88,7 @@ public class MapTests : SceneTest
         Assert.Equal("16 17", Labels(map.btn_Level));
         Assert.Equal("16", Shown(map.btn_Level, "img_stars"));
         map.clickedLevel(map.btn_Level[4]);
+        map.clickedLevel(map.btn_Level[2]);
         Assert.Null(SceneManager.loadedScene);
         map.clickedLevel(map.btn_Level[0]);
         Assert.Equal("gamelevel16", SceneManager.loadedScene);

@@ -24,6 +24,8 @@ namespace GoogleMobileAds.Api
         public bool IsLoaded() => loaded;
 
         public void Show() => Debug.Log("Interstitial ad shown: " + adUnitId);
+
+        public void Destroy() => loaded = false;
     }
 
     public class BannerView

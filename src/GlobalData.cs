@@ -158,9 +158,6 @@ public static class GlobalData
 
 
         int passedlevel = 0;
-        int curlevel = levelnumber;
-
-        string check = PlayerPrefs.GetString("lastpassedlevel");
 
         if (PlayerPrefs.GetString("lastpassedlevel").Equals(string.Empty))
         {
@@ -170,9 +167,9 @@ public static class GlobalData
         {
             int checklevel = int.Parse(PlayerPrefs.GetString("lastpassedlevel"));
 
-            if (checklevel < curlevel)
+            if (checklevel < levelnumber)
             {
-                passedlevel = curlevel;
+                passedlevel = levelnumber;
             }
             else
             {

@@ -91,17 +91,15 @@ public class GlobalData2 : MonoBehaviour
 		public static void setLastPassedLevel_stage2(int levelnumber)
 		{
 				int newLastLevelPassed=0;
-				int tmpLevelpassed = levelnumber;
-				string lastpl=PlayerPrefs.GetString ("lastpassedlevel_stage2");
 				if (PlayerPrefs.GetString ("lastpassedlevel_stage2").Equals (string.Empty)) {
 						newLastLevelPassed = levelnumber;
 				
 				} else {
-						int lpl = int.Parse (PlayerPrefs.GetString ("lastpassedlevel_stage2"));
-						if (lpl < tmpLevelpassed)
-								newLastLevelPassed = tmpLevelpassed;
+						int storedLevel = int.Parse (PlayerPrefs.GetString ("lastpassedlevel_stage2"));
+						if (storedLevel < levelnumber)
+								newLastLevelPassed = levelnumber;
 						else
-							newLastLevelPassed = lpl;
+							newLastLevelPassed = storedLevel;
 				
 				}
 				PlayerPrefs.SetString ("lastpassedlevel_stage2", newLastLevelPassed.ToString ());

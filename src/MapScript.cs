@@ -75,29 +75,29 @@ public class MapScript : MonoBehaviour {
 		public void SetLevels()
 		{
 				levelsLocked = new bool[btn_Level.Length];
-				int lastpl =GlobalData.firstLockedLevel;
+				int firstLockedLevel =GlobalData.firstLockedLevel;
 				// The cap of 16 keeps the unlock loop within 15 buttons. With a first locked level
 				// of 4, indices 0–2 are open and indices from 3 up are locked.
-				if (lastpl > 15)
-						lastpl = 16;
+				if (firstLockedLevel > 15)
+						firstLockedLevel = 16;
 
 				//Number of levels that will be opened on map based on the lastlevelpassed
 				//set false from 0 to X
-				for (int i=0; i<lastpl-1; i++)
+				for (int i=0; i<firstLockedLevel-1; i++)
 						levelsLocked[i] = false;
 
 				//set true from X to btn_Level.Length
-				for (int i=lastpl-1; i<=btn_Level.Length-1; i++)
+				for (int i=firstLockedLevel-1; i<=btn_Level.Length-1; i++)
 						levelsLocked[i] = true;
 
 
 				for (int i=0; i<=btn_Level.Length-1; i++) {
-						var r = btn_Level [i];        
+						var button = btn_Level [i];        
 						// The level number is the text after the last lowercase "l" in the button
 						// name, so a name ending "l12" gives "12".
-						string sr = r.name.Substring (r.name.LastIndexOf ("l") + 1); //get the string after nome
+						string levelNumber = button.name.Substring (button.name.LastIndexOf ("l") + 1); //get the string after nome
 
-						Transform[] t = r.GetComponentsInChildren<Transform> ();
+						Transform[] t = button.GetComponentsInChildren<Transform> ();
 						foreach (Transform tr in t) {
 
 								if (tr.gameObject.name == "txt_level") {//Level label
@@ -105,7 +105,7 @@ public class MapScript : MonoBehaviour {
 										if (levelsLocked [i])
 												myLevelLabel.text =string.Empty;
 										else
-												myLevelLabel.text =sr;
+												myLevelLabel.text =levelNumber;
 										
 								}
 
@@ -135,36 +135,35 @@ public class MapScript : MonoBehaviour {
 		}
 
 		public void clickedLevel(Button mybutton){
-				var clickedButton = mybutton;        
-				string sr = clickedButton.name.Substring (clickedButton.name.LastIndexOf ("l") + 1); //get the string after nome
-				string gotolevel = "gamelevel" + sr;
-				print ("Clicked on Level: " + gotolevel);
-				int selectedLevel = int.Parse (sr);
+				string levelNumber = mybutton.name.Substring (mybutton.name.LastIndexOf ("l") + 1); //get the string after nome
+				string sceneName = "gamelevel" + levelNumber;
+				print ("Clicked on Level: " + sceneName);
+				int selectedLevel = int.Parse (levelNumber);
 				// A level may be entered when its number is below the first locked level.
 				if (selectedLevel < GlobalData.firstLockedLevel) { //check if clicked level is locked
 						GlobalData.curLevel = selectedLevel;//define current level
 						GlobalData.savePrefs ();
-						Application.LoadLevel (gotolevel);
+						Application.LoadLevel (sceneName);
 				}
 		}
 
 
 		public void clickedHero(){
 				//Check if gotoLevel >15
-				int goToLevel;
+				int heroLevel;
 				// The hero's level is capped at 15 so the scene name stays within stage one.
 				if (gotoLevel > 15)
-						goToLevel= 15;
+						heroLevel= 15;
 				else
-						goToLevel = gotoLevel;
-				string gotolevel = "gamelevel" + (goToLevel).ToString();
-				GlobalData.curLevel = goToLevel;
+						heroLevel = gotoLevel;
+				string sceneName = "gamelevel" + heroLevel.ToString();
+				GlobalData.curLevel = heroLevel;
 				GlobalData.savePrefs ();
 				
-				print ("Clicked on Hero Level: " + gotolevel);
+				print ("Clicked on Hero Level: " + sceneName);
 				// Marks stage one for the level scene that loads next.
 				GlobalData.currentstage = 1;
-				Application.LoadLevel (gotolevel);
+				Application.LoadLevel (sceneName);
 		}
 
 }

@@ -81,27 +81,27 @@ public class MapScript2 : MonoBehaviour {
 		public void SetLevels()
 		{
 				levelsLocked = new bool[btn_Level.Length];
-				int lastpl =GlobalData2.firstLockedLevel_stage2;
+				int firstLockedLevel =GlobalData2.firstLockedLevel_stage2;
 				// The cap of 16 keeps the unlock loop within 15 buttons.
-				if (lastpl > 15)
-						lastpl = 16;
+				if (firstLockedLevel > 15)
+						firstLockedLevel = 16;
 
 		//Number of levels that will be opened on map based on the lastlevelpassed
 		//set false from 0 to X
-				for (int i=0; i<lastpl-1; i++)
+				for (int i=0; i<firstLockedLevel-1; i++)
 						levelsLocked[i] = false;
 				
 				//set true from X to btn_Level.Length
-				for (int i=lastpl-1; i<=btn_Level.Length-1; i++)
+				for (int i=firstLockedLevel-1; i<=btn_Level.Length-1; i++)
 						levelsLocked[i] = true;
 				
 				
 				for (int i=0; i<=btn_Level.Length-1; i++) {
-						var r = btn_Level [i];        
+						var button = btn_Level [i];        
 						// The label is the text after the last lowercase "l" in the button name.
-						string sr = r.name.Substring (r.name.LastIndexOf ("l") + 1); //get the string after nome
+						string levelNumber = button.name.Substring (button.name.LastIndexOf ("l") + 1); //get the string after nome
 						
-						Transform[] t = r.GetComponentsInChildren<Transform> ();
+						Transform[] t = button.GetComponentsInChildren<Transform> ();
 						foreach (Transform tr in t) {
 								
 								if (tr.gameObject.name == "txt_level") {//Level label
@@ -109,7 +109,7 @@ public class MapScript2 : MonoBehaviour {
 										if (levelsLocked [i])
 												myLevelLabel.text =string.Empty;
 										else
-												myLevelLabel.text =sr;
+												myLevelLabel.text =levelNumber;
 										
 								}
 								
@@ -143,31 +143,30 @@ public class MapScript2 : MonoBehaviour {
 
 
 		public void clickedLevel(Button mybutton){
-				var clickedButton = mybutton;        
 				// The last two characters of the button name give the scene number. Stage-two
 				// scenes are numbered 15 higher, so "17" loads gamelevel17 as stage level 2.
-				string sr = clickedButton.name.Substring (clickedButton.name.ToString().Length-2,2); //get the string after name
-				string gotolevel = "gamelevel" + sr;
-				print ("Clicked on Level: " + gotolevel);
-				int selectedLevel = int.Parse (sr)-15;
+				string sceneNumber = mybutton.name.Substring (mybutton.name.Length-2,2); //get the string after name
+				string sceneName = "gamelevel" + sceneNumber;
+				print ("Clicked on Level: " + sceneName);
+				int selectedLevel = int.Parse (sceneNumber)-15;
 				// A level may be entered when its stage number is below the first locked level.
 				if (selectedLevel < GlobalData2.firstLockedLevel_stage2) { //check if clicked level is locked
 						GlobalData2.curLevel_stage2 = selectedLevel;//define current level
 						GlobalData2.savePrefs ();
-						Application.LoadLevel (gotolevel);
+						Application.LoadLevel (sceneName);
 				}				
 		}
 
 		public void clickedHero(){
 				// The scene number is the stage level plus 15, so level 3 loads gamelevel18.
-				string gotolevel = "gamelevel" + (gotoLevel+15).ToString();
+				string sceneName = "gamelevel" + (gotoLevel+15).ToString();
 				GlobalData2.curLevel_stage2 = gotoLevel;
 				GlobalData2.savePrefs ();
 				
-				print ("Clicked on Hero Level (+15): " + gotolevel);
+				print ("Clicked on Hero Level (+15): " + sceneName);
 				// Marks stage two for the level scene that loads next.
 				GlobalData.currentstage = 2;
-				Application.LoadLevel (gotolevel);
+				Application.LoadLevel (sceneName);
 		}
 
 

@@ -71,11 +71,11 @@ platform.transform.Translate (0,0, start.transform.position.z);
 
 
 		if (horiz_movement) {
-						platform.transform.Translate (Vector2.right * movingSpeedx * Time.deltaTime * (float)myXdirection);	
+						platform.transform.Translate (Vector2.right * movingSpeedx * Time.deltaTime * myXdirection);	
 				}
 
 		if (verti_movement) {
-			platform.transform.Translate (Vector2.up * movingSpeedy * Time.deltaTime * (float)myYdirection);	
+			platform.transform.Translate (Vector2.up * movingSpeedy * Time.deltaTime * myYdirection);	
 		}
 
 	

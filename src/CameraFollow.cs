@@ -3,7 +3,7 @@ using UnityEngine;
 public class CameraFollow : MonoBehaviour {
 
 	public GameObject target;
-	Transform _t; 
+	Transform _targetTransform; 
 	public float floatCamera = 5.0f;
 
 	void Awake () {
@@ -12,14 +12,14 @@ public class CameraFollow : MonoBehaviour {
 
 	void Start()
 	{
-		_t = target.transform;
+		_targetTransform = target.transform;
 
 	}
 
 	void Update () {
 
 		// Copies the target's x and y but keeps the camera's own z depth.
-		GetComponent<Camera>().transform.position  =new Vector3(_t.position.x,_t.position.y,GetComponent<Camera>().transform.position.z);
+		GetComponent<Camera>().transform.position  =new Vector3(_targetTransform.position.x,_targetTransform.position.y,GetComponent<Camera>().transform.position.z);
 	
 
 	}

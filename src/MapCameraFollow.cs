@@ -9,7 +9,7 @@ public class MapCameraFollow : MonoBehaviour
 
 		public float floatCamera=5f;
 
-		private	Transform _t;
+		private	Transform _targetTransform;
 		private Transform _imgBackgroundTransform;
 
 		void Awake()
@@ -23,7 +23,7 @@ public class MapCameraFollow : MonoBehaviour
 		{
 				// The target transform is cached only in Start, so SetBackgroundImagePosition
 				// needs Start to have run first.
-				_t = target.transform;
+				_targetTransform = target.transform;
 				_imgBackgroundTransform = imgBackground.transform;
 				
 		
@@ -52,9 +52,9 @@ void SetBackgroundImagePosition() {
 		GlobalData.bSetMapBackgroundImage = false;
 
 	Debug.Log ("SetBackgroundImagePosition");
-	float newMapBackgroudYPosition=_t.position.y;
+	float newMapBackgroudYPosition=_targetTransform.position.y;
 	Debug.Log ("newMapBackgroudYPosition: "+ newMapBackgroudYPosition);
-	_imgBackgroundTransform.transform.position = new Vector3 (_imgBackgroundTransform.position.x,newMapBackgroudYPosition, _imgBackgroundTransform.transform.position.z);
+	_imgBackgroundTransform.position = new Vector3 (_imgBackgroundTransform.position.x,newMapBackgroudYPosition, _imgBackgroundTransform.position.z);
 
 }
 }

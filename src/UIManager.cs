@@ -11,7 +11,7 @@ public class UIManager : MonoBehaviour {
 	/// Set once the level-end ad has been tried, so Update tries at most one interstitial per scene
 	/// load. Start clears it.
 	/// </summary>
-	private bool bShowAd;
+	private bool bAdTried;
 
 	public Text txtRing;
 	public Text txtFireBall;
@@ -60,7 +60,7 @@ public class UIManager : MonoBehaviour {
 		}
 
 		// Create an interstitial.
-		bShowAd = false;
+		bAdTried = false;
 		interstitial = new InterstitialAd (android_adInterstitialUnitId);
 		// Load an interstitial ad.
 		AdRequest request = new AdRequest.Builder ().Build ();
@@ -98,7 +98,7 @@ public class UIManager : MonoBehaviour {
 			}
 				
 			//show random addd
-			if (!bShowAd) {
+			if (!bAdTried) {
 				if (interstitial.IsLoaded()) {
 					// A value above 0 from [-1, 1) shows the ad about half the time.
 					float randomValue = UnityEngine.Random.Range (-1f, 1f);
@@ -110,8 +110,8 @@ public class UIManager : MonoBehaviour {
 				} // if (interstitial.IsLoaded())
 				// This is set even when no ad was loaded, so the ad is not retried later in this
 				// scene.
-				bShowAd = true;
-			} // if (!bShowAd)
+				bAdTried = true;
+			} // if (!bAdTried)
 
 		} // if (bPlayerIsDead)
 
@@ -128,13 +128,13 @@ public class UIManager : MonoBehaviour {
 				txtLevel.text = "Level: " + (GlobalData2.curLevel_stage2 + 15);
 			}
 
-			if (!bShowAd) {
+			if (!bAdTried) {
 				if (interstitial.IsLoaded()) {
 					interstitial.Show ();
 					Debug.Log ("ADDDDDDD");
 				} // if (interstitial.IsLoaded())
-				bShowAd = true;
-			} // if (!bShowAd)
+				bAdTried = true;
+			} // if (!bAdTried)
 
 		}// if (bFinishedLevel)
 

@@ -81,18 +81,18 @@ public class MapScript2 : MonoBehaviour {
 		public void SetLevels()
 		{
 				levelsLocked = new bool[btn_Level.Length];
-				int firstLockedLevel =GlobalData2.firstLockedLevel_stage2;
+				int cappedFirstLockedLevel =GlobalData2.firstLockedLevel_stage2;
 				// The cap of 16 keeps the unlock loop within 15 buttons.
-				if (firstLockedLevel > 15)
-						firstLockedLevel = 16;
+				if (cappedFirstLockedLevel > 15)
+						cappedFirstLockedLevel = 16;
 
 		//Number of levels that will be opened on map based on the lastlevelpassed
 		//set false from 0 to X
-				for (int i=0; i<firstLockedLevel-1; i++)
+				for (int i=0; i<cappedFirstLockedLevel-1; i++)
 						levelsLocked[i] = false;
 				
 				//set true from X to btn_Level.Length
-				for (int i=firstLockedLevel-1; i<=btn_Level.Length-1; i++)
+				for (int i=cappedFirstLockedLevel-1; i<=btn_Level.Length-1; i++)
 						levelsLocked[i] = true;
 				
 				
